@@ -21,7 +21,7 @@ namespace bellatia.csa.Controls
                 return null;
             }
 
-            ImageSource imageSource = ImageSource.FromResource(Source, null);
+            ImageSource imageSource = ImageSource.FromResource(Source, (System.Reflection.Assembly)null);
 
             return imageSource;
         }
