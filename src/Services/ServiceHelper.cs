@@ -5,7 +5,7 @@ namespace bellatia.csa.Services
 {
     public static class ServiceHelper
     {
-        static string METADATA_URL = "https://quiz-data.example/metadata.json";
+        static string METADATA_URL = System.Environment.GetEnvironmentVariable("METADATA_URL") ?? "https://quiz-data.example/metadata.json";
 
         /// <summary>
         /// Any network or parse failure falls back to the metadata bundled as an embedded resource.
