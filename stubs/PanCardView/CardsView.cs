@@ -1,5 +1,6 @@
 // Stand-in for the CardsView package, which is not served here: it shows the item of
-// ItemsSource at SelectedIndex through ItemTemplate. Animating the cards is not rebuilt.
+// ItemsSource at SelectedIndex through ItemTemplate, and a swipe left or right moves to the next
+// or the previous card. Animating the cards is not rebuilt.
 using System.Collections;
 using System.Windows.Input;
 using Xamarin.Forms;
@@ -38,6 +39,28 @@ namespace PanCardView
         public bool IsCyclical { get; set; }
 
         public DataTemplate ItemTemplate { get; set; }
+
+        public CardsView()
+        {
+            var swipe = new SwipeGestureRecognizer() { Direction = SwipeDirection.Left | SwipeDirection.Right };
+            swipe.Swiped += (sender, e) => Swipe(e.Direction == SwipeDirection.Left ? 1 : -1);
+            GestureRecognizers.Add(swipe);
+        }
+
+        void Swipe(int step)
+        {
+            var count = ItemsSource?.Count ?? 0;
+            var index = SelectedIndex + step;
+            if (index < 0 || index >= count)
+            {
+                if (!IsCyclical || count == 0)
+                    return;
+                index = (index + count) % count;
+            }
+
+            SelectedIndex = index;
+            ItemSwipedCommand?.Execute(null);
+        }
 
         static void ShowCard(BindableObject bindable, object oldValue, object newValue)
         {

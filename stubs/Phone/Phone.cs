@@ -17,6 +17,7 @@ namespace Phone
         readonly List<Switch> _switches = new List<Switch>();
         readonly List<Button> _buttons = new List<Button>();
         readonly List<Row> _rows = new List<Row>();
+        readonly List<View> _swipeable = new List<View>();
 
         public bellatia.csa.App App { get; }
 
@@ -72,6 +73,9 @@ namespace Phone
                     else
                         _output.AppendLine("no such switch: " + rest);
                     break;
+                case "swipe":
+                    Swipe(rest);
+                    break;
                 case "menu":
                     if (App.MainPage is FlyoutPage flyout)
                         flyout.IsPresented = true;
@@ -79,7 +83,7 @@ namespace Phone
                         _output.AppendLine("no menu on this screen");
                     break;
                 default:
-                    _output.AppendLine("commands: type N text, tap text, toggle N, menu, quit");
+                    _output.AppendLine("commands: type N text, tap text, toggle N, swipe left, swipe right, menu, quit");
                     break;
             }
 
@@ -111,6 +115,19 @@ namespace Phone
                 _output.AppendLine("nothing to tap: " + text);
         }
 
+        void Swipe(string direction)
+        {
+            var view = _swipeable.FirstOrDefault();
+            if (view == null || (direction != "left" && direction != "right"))
+            {
+                _output.AppendLine("nothing to swipe " + direction);
+                return;
+            }
+
+            foreach (var swipe in view.GestureRecognizers.OfType<SwipeGestureRecognizer>())
+                swipe.SendSwiped(view, direction == "left" ? SwipeDirection.Left : SwipeDirection.Right);
+        }
+
         /// <summary>
         /// The page on screen as text: its title, then its labels, entries, buttons, switches, web
         /// view and list rows in order. It enables what it shows, as a renderer would.
@@ -121,6 +138,7 @@ namespace Phone
             _switches.Clear();
             _buttons.Clear();
             _rows.Clear();
+            _swipeable.Clear();
             var page = Shown(App.MainPage);
             var lines = new List<string>();
             Show(page, lines);
@@ -141,6 +159,8 @@ namespace Phone
         {
             if (element is VisualElement visual)
                 visual.IsPlatformEnabled = true;
+            if (element is View view && view.GestureRecognizers.OfType<SwipeGestureRecognizer>().Any())
+                _swipeable.Add(view);
 
             switch (element)
             {
