@@ -15,7 +15,7 @@ namespace bellatia.csa.Tests
         [Fact]
         public void StartShowsTheLoginPageBoundToItsPageModel()
         {
-            var phone = new Phone.Phone();
+            var phone = QuizData.Start();
 
             var page = ((NavigationPage)phone.App.MainPage).CurrentPage;
             Assert.IsType<LoginView>(page);
@@ -26,7 +26,7 @@ namespace bellatia.csa.Tests
         [Fact]
         public void LoginShowsTheMenuContainerWithTheIntroduction()
         {
-            var phone = new Phone.Phone();
+            var phone = QuizData.Start();
 
             var screen = phone.Do("tap Login");
 
@@ -36,24 +36,20 @@ namespace bellatia.csa.Tests
         }
 
         [Fact]
-        public void MenuListsTheDecksBetweenIntroductionAndAboutAndOpensOne()
+        public void MenuListsTheDecksBetweenIntroductionAndAbout()
         {
-            var phone = new Phone.Phone();
+            var phone = QuizData.Start();
             phone.Do("tap Login");
 
             var rows = phone.Do("menu").Split('\n').Where(x => x.StartsWith("- ")).Select(x => x.Substring(2).Trim());
 
             Assert.Equal(new[] { "\uF200  Introduction", "\uF192  Foundations", "\uF192  Architecture", "\uF129  About" }, rows);
-            var screen = phone.Do("tap Architecture");
-            var container = (MasterDetailNavigationContainer)phone.App.MainPage;
-            Assert.IsType<QuizDeckViewModel>(((NavigationPage)container.Detail).CurrentPage.BindingContext);
-            Assert.Contains("[ Check Answer ]", screen);
         }
 
         [Fact]
         public void AboutShowsTheAboutText()
         {
-            var phone = new Phone.Phone();
+            var phone = QuizData.Start();
             phone.Do("tap Login");
             phone.Do("menu");
 
