@@ -34,11 +34,11 @@ namespace bellatia.csa.ViewModels
         /// </summary>
         public async Task RunSafe(Task task, bool ShowLoading = true, string loadingMessage = null)
         {
+            if (IsBusy)
+                return;
+
             try
             {
-                if (IsBusy)
-                    return;
-
                 IsBusy = true;
 
                 if (ShowLoading)
@@ -46,8 +46,8 @@ namespace bellatia.csa.ViewModels
                     PageDialog.ShowLoading(loadingMessage ?? "Working");
                 }
 
-                // Any exception from the task is shown as a connection alert; finally always
-                // clears IsBusy and hides the loading dialog when ShowLoading is set.
+                // Any exception from the task is shown as a connection alert; finally clears the
+                // IsBusy this call set and hides the loading dialog when ShowLoading is set.
                 await task;
 
             }
