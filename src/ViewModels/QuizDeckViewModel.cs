@@ -221,7 +221,7 @@ namespace bellatia.csa.ViewModels
 
         /// <summary>
         /// Only a Service as init data starts loading; the deck is fetched on a worker thread and
-        /// the properties are set from it.
+        /// the properties are set from it, and the alert shown, on the main thread.
         /// </summary>
         public override void Init(object initData)
         {
@@ -229,24 +229,27 @@ namespace bellatia.csa.ViewModels
 
             if (service != null)
             {
-                System.Threading.Tasks.Task.Run(() =>
+                System.Threading.Tasks.Task.Run(async () =>
                 {
                     try
                     {
-                        // Returns null on any download or parse error, so the next line throws and
+                        // Returns null on any download or parse error, so the next lines throw and
                         // the catch shows the alert.
                         var deckItems = Services.ServiceHelper.GetJsonDataFromUri<QuizDeck>(service.Uri);
 
-                        DeckTitle = deckItems.DeckTitle;
-                        // DeckItemCount reads DeckItems.Count, so a deck without DeckItems throws
-                        // here, before Cards is set.
-                        DeckItemCount = deckItems.DeckItemCount;
-                        Title = string.Format("{0} - ({1})", deckItems.DeckTitle, deckItems.DeckItemCount);
-                        Cards = deckItems.DeckItems;
+                        await Device.InvokeOnMainThreadAsync(() =>
+                        {
+                            DeckTitle = deckItems.DeckTitle;
+                            // DeckItemCount reads DeckItems.Count, so a deck without DeckItems throws
+                            // here, before Cards is set.
+                            DeckItemCount = deckItems.DeckItemCount;
+                            Title = string.Format("{0} - ({1})", deckItems.DeckTitle, deckItems.DeckItemCount);
+                            Cards = deckItems.DeckItems;
+                        });
                     }
                     catch(System.Exception ex)
                     {
-                        CoreMethods.DisplayAlert("Exception", ex.Message, "OK");
+                        Device.BeginInvokeOnMainThread(() => CoreMethods.DisplayAlert("Exception", ex.Message, "OK"));
                     }
                 });
             }

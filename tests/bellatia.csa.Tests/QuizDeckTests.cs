@@ -33,6 +33,22 @@ namespace bellatia.csa.Tests
         }
 
         [Fact]
+        public void ALoadedDeckIsSetOnTheMainThread()
+        {
+            var phone = QuizData.Start();
+            var deck = new QuizDeckViewModel();
+            var threads = new List<int>();
+            deck.PropertyChanged += (sender, e) => threads.Add(System.Environment.CurrentManagedThreadId);
+
+            deck.Init(new Service { Title = "Foundations", Uri = new System.Uri(QuizData.Decks + "foundations.json").AbsoluteUri });
+            for (var tries = 0; tries < 20 && deck.Cards == null; tries++)
+                phone.Do("");
+
+            Assert.Equal(3, deck.Cards.Count);
+            Assert.All(threads, x => Assert.Equal(System.Environment.CurrentManagedThreadId, x));
+        }
+
+        [Fact]
         public void CheckAnswerAsksForASelectionThenTellsIncorrectFromCorrect()
         {
             var phone = OpenFoundations();
