@@ -21,9 +21,7 @@ namespace bellatia.csa.Controls
                 return null;
             }
 
-            ImageSource imageSource = ImageSource.FromResource(Source, (System.Reflection.Assembly)null);
-
-            return imageSource;
+            return ImageSource.FromResource(Source);
         }
         #endregion
     }

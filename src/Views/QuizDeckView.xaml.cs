@@ -15,7 +15,6 @@ namespace bellatia.csa.Views
         {
             //Deselect Item
             var listView = sender as ListView;
-            var item = e.Item;
             // Clearing SelectedItem removes the row highlight after a tap; toggling the answer is
             // left to the switch's TwoWay IsSelected binding.
             listView.SelectedItem = null;
