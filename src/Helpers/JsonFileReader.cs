@@ -31,15 +31,15 @@ namespace bellatia.csa.Helpers
                     return EmptyDeck();
                 }
 
-                var t = JsonConvert.DeserializeObject<Models.QuizDeck>(file);
+                var deck = JsonConvert.DeserializeObject<Models.QuizDeck>(file);
 
-                if (t == null)
+                if (deck == null)
                 {
                     return EmptyDeck();
                 }
                 else
                 {
-                    return t;
+                    return deck;
                 }
             }
             catch(Exception e)
@@ -84,15 +84,15 @@ namespace bellatia.csa.Helpers
                     return default(T);
                 }
 
-                var t = JsonConvert.DeserializeObject<T>(file);
+                var result = JsonConvert.DeserializeObject<T>(file);
 
-                if (t == null)
+                if (result == null)
                 {
                     return default(T);
                 }
                 else
                 {
-                    return t;
+                    return result;
                 }
             }
             catch

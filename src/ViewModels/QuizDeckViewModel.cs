@@ -201,10 +201,10 @@ namespace bellatia.csa.ViewModels
                         // Answers cannot be empty here, since at least one option is selected and
                         // the sequences matched, so trimming the last ", " stays in range: [1, 3]
                         // gives "Review answers: [1, 3]".
-                        var arr = Cards[CurrentPositionIndex].Answers;
+                        var answers = Cards[CurrentPositionIndex].Answers;
                         var sb = new System.Text.StringBuilder();
-                        foreach (var c in arr)
-                            sb.Append(c.ToString()).Append(", ");
+                        foreach (var answer in answers)
+                            sb.Append(answer.ToString()).Append(", ");
                         sb.Remove(sb.Length - 2, 2);
                         var result = string.Format("Review answers: [{0}]", sb.ToString());
                         CoreMethods.DisplayAlert("Correct", result, "OK");
@@ -235,16 +235,16 @@ namespace bellatia.csa.ViewModels
                     {
                         // Returns null on any download or parse error, so the next lines throw and
                         // the catch shows the alert.
-                        var deckItems = Services.ServiceHelper.GetJsonDataFromUri<QuizDeck>(service.Uri);
+                        var deck = Services.ServiceHelper.GetJsonDataFromUri<QuizDeck>(service.Uri);
 
                         await Device.InvokeOnMainThreadAsync(() =>
                         {
-                            DeckTitle = deckItems.DeckTitle;
+                            DeckTitle = deck.DeckTitle;
                             // DeckItemCount reads DeckItems.Count, so a deck without DeckItems throws
                             // here, before Cards is set.
-                            DeckItemCount = deckItems.DeckItemCount;
-                            Title = string.Format("{0} - ({1})", deckItems.DeckTitle, deckItems.DeckItemCount);
-                            Cards = deckItems.DeckItems;
+                            DeckItemCount = deck.DeckItemCount;
+                            Title = string.Format("{0} - ({1})", deck.DeckTitle, deck.DeckItemCount);
+                            Cards = deck.DeckItems;
                         });
                     }
                     catch(System.Exception ex)
